@@ -20,6 +20,7 @@ public class DeckSpawner : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		setDeck();
 	}
 
 	// Update is called once per frame

@@ -236,6 +236,8 @@ public class WinCondition : MonoBehaviour {
 	isEqualPair = true;
 	isLocked1 = true;
 	isLocked2 = true;
+	isHi = false;
+	isLo = false;
 	isDrawed = false;
 	hint.text = "HI-LO mode. Choose a bet to win.";
 	status[0] = " ";
@@ -268,6 +270,8 @@ public class WinCondition : MonoBehaviour {
 	isEqualPair = true;
 	isLocked1 = true;
 	isLocked2 = true;
+	isHi = false;
+	isLo = false;
 	isDrawed = false;
 	hint.text = "HI-LO mode. Choose a bet to win.";
 	result[0].text = " ";
