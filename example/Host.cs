@@ -50,9 +50,9 @@ public static class Host
 		else if (words[0] == "drag" && words.Length == 5)
 		{
 			float[] numbers = words.Skip(1).Select(word => float.Parse(word, CultureInfo.InvariantCulture)).ToArray();
-			Vector2 start = new Vector2(numbers[0], numbers[1]), delta = new Vector2(numbers[2], numbers[3]);
-			Vector2 end = new Vector2(start.x + delta.x, start.y + delta.y);
-			Engine.touches.Enqueue(new[] { new Touch { position = start, phase = TouchPhase.Began } });
+			Vector2 begin = new Vector2(numbers[0], numbers[1]), delta = new Vector2(numbers[2], numbers[3]);
+			Vector2 end = new Vector2(begin.x + delta.x, begin.y + delta.y);
+			Engine.touches.Enqueue(new[] { new Touch { position = begin, phase = TouchPhase.Began } });
 			Engine.touches.Enqueue(new[] { new Touch { position = end, deltaPosition = delta, phase = TouchPhase.Moved } });
 			Engine.touches.Enqueue(new[] { new Touch { position = end, phase = TouchPhase.Ended } });
 		}
