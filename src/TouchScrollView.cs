@@ -380,23 +380,21 @@ GUI.skin.button.fixedWidth = Adjust.setWidth(3, 16);
 GUI.skin.button.fixedHeight = Adjust.setHeight(1.25f, 10);
 if(GUILayout.Button("SAVE & PLAY"))
 {
-// Checks only that the text has at least one digit, so a mix such as "1a" passes and makes
-// int.Parse throw; a one-character field limits players to 0 through 9 before the range check.
+// The one-character player field passes when its character is a digit, 0 through 9, before the
+// range check; the deck field passes only text that int.Parse reads. Nothing is saved until both pass.
 if(numberOfPlayers.Contains("0") || numberOfPlayers.Contains("1") || numberOfPlayers.Contains("2") || numberOfPlayers.Contains("3") || numberOfPlayers.Contains("4") || numberOfPlayers.Contains("5") || numberOfPlayers.Contains("6") || numberOfPlayers.Contains("7") || numberOfPlayers.Contains("8") || numberOfPlayers.Contains("9"))
 {
-// The player count is saved even when the deck count fails its check afterwards.
 if(int.Parse(numberOfPlayers) > 1 && int.Parse(numberOfPlayers) < 9)
 {
-PlayerPrefs.SetInt("PLAYERS",int.Parse(numberOfPlayers));
-CardSettings.setNumberOfPlayer(int.Parse(numberOfPlayers));
-
-if(numberOfDecks.Contains("0") || numberOfDecks.Contains("1") || numberOfDecks.Contains("2") || numberOfDecks.Contains("3") || numberOfDecks.Contains("4") || numberOfDecks.Contains("5") || numberOfDecks.Contains("6") || numberOfDecks.Contains("7") || numberOfDecks.Contains("8") || numberOfDecks.Contains("9"))
+if(int.TryParse(numberOfDecks, out _))
 {
 // Valid decks are 1 to 100; with 100 decks the shoe holds 5200 cards.
 if(int.Parse(numberOfDecks) > 0 && int.Parse(numberOfDecks) < 101)
 {
 confirm.Play();
 enableSetupDialog = false;
+PlayerPrefs.SetInt("PLAYERS",int.Parse(numberOfPlayers));
+CardSettings.setNumberOfPlayer(int.Parse(numberOfPlayers));
 PlayerPrefs.SetInt("DECKS",int.Parse(numberOfDecks));
 CardSettings.setNumberOfDeck(int.Parse(numberOfDecks));
 print("Players: " + numberOfPlayers + " - Decks: " + numberOfDecks);
@@ -483,7 +481,6 @@ static Vector2 scrollPos = Vector2.zero;
 /// <summary>
 /// Scrolls by finger drag within the scroll view. aFingerID tracks the finger that began inside
 /// aScreenRect, and -1 means no finger. Vertical drag is added and horizontal drag is subtracted.
-/// aScreenRect uses GUI coordinates but touch positions count from the bottom.
 /// </summary>
 static Vector2 TouchScrollView(Rect aScreenRect, Vector2 aScrollPos, ref int aFingerID)
 {
@@ -495,6 +492,7 @@ foreach (Touch t in Input.touches)
 if (t.phase == TouchPhase.Began) 
 { 
 Vector2 pos = t.position; 
+pos.y = Screen.height - pos.y;
 if (aScreenRect.Contains(pos))
 aFingerID = t.fingerId; 
 } 

@@ -76,6 +76,7 @@ public class MenuTests
 			new[] { "type 1 x", "Enter valid character! (Numbers only.)" },
 			new[] { "type 1 1", "Enter no. of players range from 2 to 8 only!" },
 			new[] { "type 1 4", "type 2 ", "Enter valid character for the amount of deck! (Numbers only.)" },
+			new[] { "type 2 1a", "Enter valid character for the amount of deck! (Numbers only.)" },
 			new[] { "type 2 101", "Enter no. of decks range from 1 to 100 only!" },
 		};
 		foreach (string[] fields in cases)
@@ -89,6 +90,8 @@ public class MenuTests
 		string closed = Host.act("Cancel");
 		Assert.DoesNotContain("label:", closed);
 		Assert.Contains("sounds: cancel", closed);
+		Assert.Equal(0, PlayerPrefs.GetInt("PLAYERS"));
+		Assert.Equal(0, PlayerPrefs.GetInt("DECKS"));
 	}
 
 	[Fact]
@@ -96,8 +99,8 @@ public class MenuTests
 	{
 		Game.start();
 		Assert.Contains("label: HOW TO PLAY:", Host.act("TUTORIALS"));
+		Assert.Contains("scroll: (-10, 50)\n", Host.act("drag 1100 700 10 50"));
 		Assert.Contains("scroll: (-10, 50)\n", Host.act("drag 1100 100 10 50"));
-		Assert.Contains("scroll: (-10, 50)\n", Host.act("drag 100 300 10 50"));
 		Assert.DoesNotContain("HOW TO PLAY", Host.act("OK"));
 	}
 
