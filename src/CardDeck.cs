@@ -348,7 +348,7 @@ public class CardDeck : MonoBehaviour
 
 			// This is true only while placing the last player's second card. It ends the deal and
 			// makes isCardDistributedFromDeck return true.
-			if(secondPairCount == player-1)
+			if(pair == 2 && secondPairCount == player-1)
 			{
 				isCardDistributed = true;
 				isDistributionRestarted = true;

@@ -23,8 +23,8 @@ public class TestAd : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		// Show is called right after the load request, so a fullscreen ad only appears if it has
-		// finished loading by this point; there is no retry when AdLoaded fires later.
+		// Show is called right after the load request, so a fullscreen ad that is still loading is
+		// shown by HandleInterstitialLoaded instead.
 		if(setFullScreenAdd){
 			print("Fullscreen mode ON!");
 			RequestInterstitial();
@@ -153,6 +153,7 @@ public class TestAd : MonoBehaviour {
 	public void HandleInterstitialLoaded(object sender, EventArgs args)
 	{
 		print("HandleInterstitialLoaded event received."); 
+		interstitial.Show();
 	}
 	
 	public void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
@@ -187,6 +188,13 @@ public class TestAd : MonoBehaviour {
 		// it is called before Start.
 		if (bannerView != null) {
 			bannerView.Hide ();
+		}
+	}
+	
+	//called when the menu scene is left: the native banner view is released with it
+	void OnDestroy(){
+		if (bannerView != null) {
+			bannerView.Destroy ();
 		}
 	}
 	

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the part of the mobile ad SDK that is not in the repository (not the SDK): a plain
- * ad service with no network. Loading serves a blank placeholder ad and raises AdLoaded, logging
- * the request that it got; showing and hiding log what shows and hides.
+ * ad service with no network. Loading serves a blank placeholder ad and raises AdLoaded on the next
+ * frame, logging the request that it got; showing and hiding log what shows and hides.
  */
 namespace GoogleMobileAds.Api
 {
@@ -158,10 +158,15 @@ namespace GoogleMobileAds.Api
         {
             client.HideBannerView();
         }
+
+        public void Destroy()
+        {
+            client.DestroyBannerView();
+        }
     }
 
     /// <summary>
-    /// A fullscreen ad; it shows only once it has loaded, and opens as it shows.
+    /// A fullscreen ad; it shows only once it has loaded, once a load, and opens as it shows.
     /// </summary>
     public class InterstitialAd : AdEvents
     {
@@ -176,8 +181,11 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request)
         {
             Debug.Log("Interstitial " + adUnitId + " loads a blank placeholder ad for the request: " + request);
-            loaded = true;
-            FireAdLoaded();
+            Engine.nextFrame.Add(() =>
+            {
+                loaded = true;
+                FireAdLoaded();
+            });
         }
 
         public void Show()
@@ -188,6 +196,7 @@ namespace GoogleMobileAds.Api
                 return;
             }
             Debug.Log("Interstitial " + adUnitId + " shows a blank placeholder ad fullscreen.");
+            loaded = false;
             FireAdOpened();
         }
     }
@@ -220,7 +229,7 @@ namespace GoogleMobileAds.Common
         public void LoadAd(AdRequest request)
         {
             Debug.Log(banner + " loads a blank placeholder ad for the request: " + request);
-            listener.FireAdLoaded();
+            Engine.nextFrame.Add(listener.FireAdLoaded);
         }
 
         public void ShowBannerView()

@@ -3,7 +3,8 @@
  * loads the scenes that the start registers by name, and runs frames: Start once for each new
  * component in the order the scene added it, then the trigger messages, Update and OnGUI, and at
  * the end of the frame the destroys and a requested scene load. An exception thrown by a script's
- * message is logged and the frame goes on. It records what the screen shows for the start to print.
+ * message is logged and the frame goes on. A scene load sends OnDestroy to the started scripts
+ * that it removes. It records what the screen shows for the start to print.
  */
 using System;
 using System.Collections.Generic;
@@ -26,6 +27,8 @@ namespace UnityEngine
 		public static List<string> labels = new List<string>(), fields = new List<string>(), buttons = new List<string>();
 		public static List<string> sounds = new List<string>();
 		public static Vector2? scroll;
+		// Work that a plug-in finishes on the next frame, such as an ad load's callback.
+		public static List<Action> nextFrame = new List<Action>();
 		internal static string level;
 		internal static HashSet<GameObject> destroyed = new HashSet<GameObject>();
 		static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
@@ -33,6 +36,8 @@ namespace UnityEngine
 
 		public static void load(string name)
 		{
+			foreach (MonoBehaviour behaviour in started())
+				send(behaviour, "OnDestroy", null);
 			components.Clear();
 			contacts.Clear();
 			destroyed.Clear();
@@ -54,6 +59,10 @@ namespace UnityEngine
 		public static void frame()
 		{
 			Input.touches = touches.Count > 0 ? touches.Dequeue() : new Touch[0];
+			Action[] due = nextFrame.ToArray();
+			nextFrame.Clear();
+			foreach (Action action in due)
+				action();
 			for (int i = 0; i < components.Count; i++)
 			{
 				MonoBehaviour behaviour = components[i] as MonoBehaviour;
