@@ -77,9 +77,7 @@ public class Player : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		selected.transform.localPosition = new Vector3 (players [player-1].transform.localPosition.x,
-		                                                players [player-1].transform.localPosition.y,
-		                                                players [player-1].transform.localPosition.z);
+		selected.transform.localPosition = players [player-1].transform.localPosition;
 		
 	}
 	

@@ -229,7 +229,7 @@ GUI.skin = skin;
 skin.textField.fixedWidth = Adjust.setWidth(6, 16);
 // The player field takes at most one character and the deck field at most three, which keeps the
 // text within int.Parse range, so no parse overflow occurs.
-numberOfPlayers = GUILayout.TextField (numberOfPlayers, 1).ToString();
+numberOfPlayers = GUILayout.TextField (numberOfPlayers, 1);
 GUILayout.Space(Adjust.setSquare(0.5f,15));
 GUILayout.Space(Adjust.setSquare(0.5f,15));
 GUILayout.Space(Adjust.setSquare(0.5f,15));
@@ -240,7 +240,7 @@ GUI.skin = skin;
 GUILayout.Label("Enter no. of decks from 1 to 100:");
 GUI.skin = skin;
 skin.textField.fixedWidth = Adjust.setWidth(6, 16);
-numberOfDecks = GUILayout.TextField (numberOfDecks, 3).ToString();
+numberOfDecks = GUILayout.TextField (numberOfDecks, 3);
 GUILayout.Space(Adjust.setSquare(0.5f,15));
 GUILayout.Space(Adjust.setSquare(0.5f,15));
 GUILayout.Space(Adjust.setSquare(0.5f,15));

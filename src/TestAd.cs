@@ -51,9 +51,8 @@ public class TestAd : MonoBehaviour {
 	private void RequestBanner(){
 		// The unit ID comes from the inspector field, so the serialized scene value takes
 		// precedence over the default string.
-		string adUnitId = bannerCode; //code
 		//Create a banner ad
-		bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
+		bannerView = new BannerView(bannerCode, AdSize.SmartBanner, AdPosition.Bottom);
 		
 		// Register for ad events.
 		bannerView.AdLoaded += HandleAdLoaded;
@@ -75,9 +74,8 @@ public class TestAd : MonoBehaviour {
 	/// once per load.
 	/// </summary>
 	private void RequestInterstitial(){
-		string adUnitId = interstitialCode; //code
 		// Initialize an InterstitialAd.
-		interstitial = new InterstitialAd(adUnitId);
+		interstitial = new InterstitialAd(interstitialCode);
 		
 		//Register for adv event.
 		interstitial.AdLoaded += HandleInterstitialLoaded;
