@@ -90,7 +90,7 @@ public class CardDeck : MonoBehaviour
 
 			// Wrapping at 52 makes slot 52 hold cardsToBeCopied[0] again, so each extra deck
 			// repeats the same prefabs in the same order.
-			if(x == 52)
+			if(x == maxNumberofCards)
 			{
 				x = 0;
 			}

@@ -33,7 +33,7 @@ public class TriggerSound : MonoBehaviour {
 				cardInHand.updatePairValues();
 				// A full shoe less the deal, for example 2 decks and 4 players gives 104 - 8 = 96,
 				// so music starts only after the first deal.
-				if(deck.cardsRemaining() == (CardSettings.getNumberOfDeck()*52) - (CardSettings.getNumberOfPlayer()*2))
+				if(deck.cardsRemaining() == CardSettings.getNumberOfCards() - (CardSettings.getNumberOfPlayer()*2))
 				{
 					bgm.Play();
 				}
